@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace WindowsFormsApplication1.cs
+{
+    public static class Vars
+    {
+        public static List<string> files = new List<string>();
+
+        // Подсчет милисекунд
+        public static int counter = 0;
+
+        /// <summary>
+        /// Получить название файла
+        /// </summary>
+        /// <param name="file"></param>
+        /// <returns></returns>
+        public static string GetFileName(string file)
+        {
+            string[] picsName = file.Split('\\');
+            return picsName[picsName.Length - 1];
+        }
+    }
+}
