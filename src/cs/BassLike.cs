@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using Un4seen.Bass;
-using Un4seen.Bass.AddOn.Enc;
-using Un4seen.Bass.AddOn.Midi;
-using Un4seen.Bass.AddOn.Tags;
 using Un4seen.Bass.Misc;
 
 
@@ -320,14 +317,16 @@ namespace WindowsFormsApplication1.cs
             // Освобождаем ресурсы
             Bass.BASS_Stop();
             Bass.BASS_Free();
+            // The device is gone, so the next Play must initialise it again.
+            initDeafultDevice = false;
             return spectrogram;
         }
 
         public static void SetScrolPos(int stream, int pos)
         {
-            // An int argument binds to the long overload, so pos is a byte offset here, not
-            // seconds.
-            Bass.BASS_ChannelSetPosition(stream, pos);
+            // pos is in seconds; passed as an int it would bind to the long overload and be taken
+            // as a byte offset.
+            Bass.BASS_ChannelSetPosition(stream, (double)pos);
         }
 
         public static void Play(string filename, int vol)

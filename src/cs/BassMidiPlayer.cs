@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using radio42.Multimedia.Midi;
-using Un4seen.Bass.AddOn.Midi;
-using Un4seen.Bass.AddOn.Mix;
 using Un4seen.Bass;
 
 namespace WindowsFormsApplication1.cs

@@ -1,0 +1,95 @@
+using System;
+using System.Windows.Forms;
+using Un4seen.Bass;
+using WindowsFormsApplication1.cs;
+
+namespace WindowsFormsApplication1
+{
+    /// <summary>
+    /// The player window: a playlist, the transport buttons, volume and position, the spectrogram
+    /// of the track that plays, and the MIDI port indicator that Style colours.
+    /// </summary>
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Spectrogram columns per second of the track.
+        /// </summary>
+        const int SpectrogramSteps = 20;
+
+        public Form1()
+        {
+            InitializeComponent();
+            trackBar1.Value = BassLike.volume;
+        }
+
+        /// <summary>
+        /// Appends the files to the playlist, shown by name.
+        /// </summary>
+        internal void AddFiles(string[] files)
+        {
+            foreach (string file in files)
+            {
+                Vars.files.Add(file);
+                listBox1.Items.Add(Vars.GetFileName(file));
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                AddFiles(openFileDialog1.FileNames);
+            }
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (listBox1.SelectedIndex < 0)
+            {
+                return;
+            }
+            string file = Vars.files[listBox1.SelectedIndex];
+            // A paused track resumes; any other starts anew, with its spectrogram.
+            if (Bass.BASS_ChannelIsActive(BassLike.Stream) != BASSActive.BASS_ACTIVE_PAUSED)
+            {
+                try
+                {
+                    pictureBox1.Image = BassLike.DrawSpectrogram(file, pictureBox1.Height, SpectrogramSteps);
+                }
+                catch (ArgumentException)
+                {
+                    // A file with no audio in it has no width to draw.
+                    pictureBox1.Image = null;
+                }
+            }
+            BassLike.Play(file, trackBar1.Value);
+            trackBar2.Maximum = BassLike.GetTimeOfStream(BassLike.Stream);
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            BassLike.Pause();
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            BassLike.Stop();
+        }
+
+        private void trackBar1_Scroll(object sender, EventArgs e)
+        {
+            BassLike.SetVolume(BassLike.Stream, trackBar1.Value);
+        }
+
+        private void trackBar2_Scroll(object sender, EventArgs e)
+        {
+            BassLike.SetScrolPos(BassLike.Stream, trackBar2.Value);
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            trackBar2.Value = BassLike.GetChanelPosition(BassLike.Stream);
+            label1.Text = BassLike.GetChanelPositionByte();
+        }
+    }
+}
