@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using radio42.Multimedia.Midi;
 using Un4seen.Bass;
 using WindowsFormsApplication1.cs;
 
@@ -20,6 +21,10 @@ namespace WindowsFormsApplication1
         {
             InitializeComponent();
             trackBar1.Value = BassLike.volume;
+            foreach (int port in BassMidiPlayer.GetMidiDevice())
+            {
+                listBox2.Items.Add(port);
+            }
         }
 
         /// <summary>
@@ -90,6 +95,49 @@ namespace WindowsFormsApplication1
         {
             trackBar2.Value = BassLike.GetChanelPosition(BassLike.Stream);
             label1.Text = BassLike.GetChanelPositionByte();
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            if (listBox2.SelectedItem != null)
+            {
+                BassMidiPlayer.StartDevice((int)listBox2.SelectedItem);
+            }
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            if (BassMidiPlayer._outDevice != null)
+            {
+                BassMidiPlayer.StopDevice(BassMidiPlayer._outDevice);
+            }
+        }
+
+        /// <summary>
+        /// One frame of MIDI Time Code at 25 frames a second: while the track plays, the frame
+        /// count moves on, and an open port is sent the eight quarter frames of the position.
+        /// </summary>
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (Bass.BASS_ChannelIsActive(BassLike.Stream) != BASSActive.BASS_ACTIVE_PLAYING)
+            {
+                return;
+            }
+            Vars.counter++;
+            if (BassMidiPlayer.DeviceInfo(BassMidiPlayer._outDevice))
+            {
+                // Seconds first: a new second sets the frame count back to 0 before it is read.
+                int[] seconds = BassLike.GetFrameSeconds();
+                int[] frames = BassMidiPlayer.GetFrameMiliseconds();
+                int[] minutes = BassLike.GetFrameMinutes();
+                int[] hours = BassLike.GetFrameHours();
+                // 01 in bits 1-2 of the hours' high nibble: 25 frames a second.
+                int[] nibbles = { frames[0], frames[1], seconds[0], seconds[1], minutes[0], minutes[1], hours[0], hours[1] | 1 << 1 };
+                for (int piece = 0; piece < nibbles.Length; piece++)
+                {
+                    BassMidiPlayer.SendMidiMessage(BassMidiPlayer._outDevice, new MidiShortMessage(0xF1, (byte)(piece << 4 | nibbles[piece])));
+                }
+            }
         }
     }
 }

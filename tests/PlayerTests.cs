@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,6 +28,7 @@ namespace WindowsFormsApplication1.Tests
 
         public void Dispose()
         {
+            form.button6.PerformClick();
             BassLike.Stop();
             form.Dispose();
         }
@@ -64,6 +66,32 @@ namespace WindowsFormsApplication1.Tests
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Ticks the frame timer once and returns the MIDI messages that the port printed.
+        /// </summary>
+        string[] Tick()
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                Raise(form.timer2, "OnTick");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString().Split('\n').Where(line => line.StartsWith("MIDI out 0: "))
+                .Select(line => line.Substring("MIDI out 0: ".Length).Trim()).ToArray();
+        }
+
+        void OpenPort()
+        {
+            form.listBox2.SelectedIndex = 0;
+            form.button5.PerformClick();
         }
 
         static BASSActive State()
@@ -158,6 +186,40 @@ namespace WindowsFormsApplication1.Tests
             form.listBox1.SelectedIndex = 1;
             form.button2.PerformClick();
             Assert.Equal(BASSActive.BASS_ACTIVE_PLAYING, State());
+        }
+
+        [Fact]
+        public void OpeningAndClosingThePortColoursTheIndicator()
+        {
+            OpenPort();
+            Assert.Equal(Color.DarkGreen, form.label4.BackColor);
+
+            form.button6.PerformClick();
+            Assert.Equal(Color.DarkRed, form.label4.BackColor);
+        }
+
+        [Fact]
+        public void FrameTickSendsTheQuarterFramesOfThePosition()
+        {
+            Play(Wav(76));
+            form.trackBar2.Value = 75;
+            Raise(form.trackBar2, "OnScroll");
+            OpenPort();
+
+            // A new second: frame 0, 15 s, 1 min, 0 h with the 25 frames rate code.
+            Assert.Equal(new[] { "F1 00", "F1 10", "F1 2F", "F1 30", "F1 41", "F1 50", "F1 60", "F1 72" }, Tick());
+            Assert.Equal(new[] { "F1 01", "F1 10", "F1 2F", "F1 30", "F1 41", "F1 50", "F1 60", "F1 72" }, Tick());
+        }
+
+        [Fact]
+        public void FrameTickSendsNothingWithNoPortOpenOrWhilePaused()
+        {
+            Play(Wav(2));
+            Assert.Empty(Tick());
+
+            OpenPort();
+            form.button3.PerformClick();
+            Assert.Empty(Tick());
         }
     }
 }

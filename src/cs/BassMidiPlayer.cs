@@ -27,17 +27,17 @@ namespace WindowsFormsApplication1.cs
         }
 
         /// <summary>
-        /// If Open fails the error code is shown, but the device is still stored and the handler
-        /// attached.
+        /// The handler is attached before Open, which raises the Open event while it runs. If Open
+        /// fails the error code is shown, but the device is still stored.
         /// </summary>
         public static void StartDevice(int deviceID)
         {
             _outDevice = new MidiOutputDevice(deviceID);
+            _outDevice.MessageReceived += new MidiMessageEventHandler(OutDevice_MessageReceived);
                 if (!_outDevice.Open())
                 {
                     MessageBox.Show("Миди порт занят! " + _outDevice.LastErrorCode, "Midi Error");
                 }
-            _outDevice.MessageReceived += new MidiMessageEventHandler(OutDevice_MessageReceived);
         }
 
         /// <summary>

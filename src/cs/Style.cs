@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace WindowsFormsApplication1.cs
 {
@@ -9,13 +10,13 @@ namespace WindowsFormsApplication1.cs
     {
         public static void MidiOn()
         {
-            Form1 form = new Form1();
+            Form1 form = (Form1)Application.OpenForms["Form1"];
             form.label4.BackColor = System.Drawing.Color.DarkGreen;
             form.label4.ForeColor = System.Drawing.Color.White;
         }
         public static void MidiOFF()
         {
-            Form1 form = new Form1();
+            Form1 form = (Form1)Application.OpenForms["Form1"];
             form.label4.BackColor = System.Drawing.Color.DarkRed;
             form.label4.ForeColor = System.Drawing.Color.White;
         }
