@@ -93,7 +93,11 @@ namespace WindowsFormsApplication1
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            trackBar2.Value = BassLike.GetChanelPosition(BassLike.Stream);
+            // Left alone while the user drags it, so the drag is not cut short.
+            if (!trackBar2.Capture)
+            {
+                trackBar2.Value = BassLike.GetChanelPosition(BassLike.Stream);
+            }
             label1.Text = BassLike.GetChanelPositionByte();
         }
 
