@@ -216,7 +216,7 @@ namespace Un4seen.Bass
 
         internal void Seek(long bytes)
         {
-            start = bytes - bytes % Reader.WaveFormat.BlockAlign;
+            start = bytes;
             if (clock != null)
                 clock = Stopwatch.StartNew();
         }
