@@ -57,15 +57,7 @@ namespace WindowsFormsApplication1
             // A paused track resumes; any other starts anew, with its spectrogram.
             if (Bass.BASS_ChannelIsActive(BassLike.Stream) != BASSActive.BASS_ACTIVE_PAUSED)
             {
-                try
-                {
-                    pictureBox1.Image = BassLike.DrawSpectrogram(file, pictureBox1.Height, SpectrogramSteps);
-                }
-                catch (ArgumentException)
-                {
-                    // A file with no audio in it has no width to draw.
-                    pictureBox1.Image = null;
-                }
+                pictureBox1.Image = BassLike.DrawSpectrogram(file, pictureBox1.Height, SpectrogramSteps);
             }
             BassLike.Play(file, trackBar1.Value);
             trackBar2.Maximum = BassLike.GetTimeOfStream(BassLike.Stream);

@@ -143,6 +143,7 @@ static void Raise(object control, string method)
             Raise(form.timer1, "OnTick");
 
             Assert.Equal(3, BassLike.GetChanelPosition(BassLike.Stream));
+            Assert.Equal(3, BassLike.updateTimecode());
             Assert.Equal(3, form.trackBar2.Value);
             Assert.StartsWith("00:03:", form.label1.Text);
         }
@@ -181,7 +182,7 @@ static void Raise(object control, string method)
             Play(text, Wav(1));
 
             Assert.Equal(BASSActive.BASS_ACTIVE_STOPPED, State());
-            Assert.Null(form.pictureBox1.Image);
+            Assert.Equal(1, form.pictureBox1.Image.Width);
 
             form.listBox1.SelectedIndex = 1;
             form.button2.PerformClick();

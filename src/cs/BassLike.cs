@@ -144,7 +144,7 @@ namespace WindowsFormsApplication1.cs
             long pos = Bass.BASS_ChannelGetPosition(Stream);
             // the streams current position
             TimeSpan t = TimeSpan.FromSeconds(Bass.BASS_ChannelBytes2Seconds(Stream, pos));
-            int DigitalLines = Convert.ToInt32(t);
+            int DigitalLines = (int)t.TotalSeconds;
             return DigitalLines;
         }
 
@@ -288,7 +288,8 @@ namespace WindowsFormsApplication1.cs
             // Вычисляем ширину результирующего изображения (в пикселах)
             int width = (int)Math.Floor(stepsPerSecond * totalTime);
             // Создаем Bitmap-объект для рисования спектрограммы
-            Bitmap spectrogram = new Bitmap(width, height);
+            // A file that could not be opened, or one shorter than a step, still gets a blank column.
+            Bitmap spectrogram = new Bitmap(Math.Max(width, 1), height);
             // Создаем объект Graphics, с которым связываем спектрограмму
             Graphics g = Graphics.FromImage(spectrogram);
             // Создаем объект Visuals
@@ -312,6 +313,7 @@ namespace WindowsFormsApplication1.cs
                     false
                 );
             }
+            g.Dispose();
             // Останавливаем воспроизведение потока
             Bass.BASS_ChannelStop(bassStream);
             // Освобождаем ресурсы
