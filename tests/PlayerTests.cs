@@ -18,7 +18,7 @@ namespace WindowsFormsApplication1.Tests
     /// </summary>
     public class PlayerTests : IDisposable
     {
-readonly Form1 form = new Form1();
+        readonly Form1 form = new Form1();
 
         public PlayerTests()
         {
@@ -36,7 +36,7 @@ readonly Form1 form = new Form1();
         /// <summary>
         /// Writes a WAV of a 1 kHz tone, 8000 samples a second.
         /// </summary>
-static string Wav(int seconds)
+        static string Wav(int seconds)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav");
             using (WaveFileWriter writer = new WaveFileWriter(path, new WaveFormat(8000, 16, 1)))
@@ -52,7 +52,7 @@ static string Wav(int seconds)
         /// <summary>
         /// Adds the files to the playlist and plays the first.
         /// </summary>
-void Play(params string[] files)
+        void Play(params string[] files)
         {
             form.AddFiles(files);
             form.listBox1.SelectedIndex = 0;
@@ -62,7 +62,7 @@ void Play(params string[] files)
         /// <summary>
         /// Raises an event as the user or the clock would, through the control's protected On... method.
         /// </summary>
-static void Raise(object control, string method)
+        static void Raise(object control, string method)
         {
             control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { EventArgs.Empty });
