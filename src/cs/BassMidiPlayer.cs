@@ -43,12 +43,12 @@ namespace WindowsFormsApplication1.cs
         /// <summary>
         /// Any exception, including one from a null device, yields false.
         /// </summary>
-        public static bool DeviceInfo(MidiOutputDevice deviceID)
+        public static bool DeviceInfo(MidiOutputDevice device)
         {
             bool IsOpen=false;
             try
             {
-                if (deviceID.IsOpened)
+                if (device.IsOpened)
                 {
                     IsOpen = true;
                 }
@@ -65,19 +65,19 @@ namespace WindowsFormsApplication1.cs
         }
 
 
-        public static void StopDevice(MidiOutputDevice deviceID)
+        public static void StopDevice(MidiOutputDevice device)
         {
             // A device that is already closed is left alone.
-            if (deviceID.IsOpened)
+            if (device.IsOpened)
             {
-                deviceID.Close();
+                device.Close();
             }
         }
 
 
-        public static void SendMidiMessage(MidiOutputDevice deviceID, MidiShortMessage midi)
+        public static void SendMidiMessage(MidiOutputDevice device, MidiShortMessage midi)
         {
-            if (!deviceID.Send(midi))
+            if (!device.Send(midi))
                 Console.WriteLine("Error sending short message!");
         }
 
