@@ -17,8 +17,8 @@ namespace WindowsFormsApplication1.cs
         /// <returns></returns>
         public static string GetFileName(string file)
         {
-            string[] picsName = file.Split('\\');
-            return picsName[picsName.Length - 1];
+            string[] pathParts = file.Split('\\');
+            return pathParts[pathParts.Length - 1];
         }
     }
 }
