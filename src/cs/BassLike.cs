@@ -144,8 +144,7 @@ namespace WindowsFormsApplication1.cs
             long pos = Bass.BASS_ChannelGetPosition(Stream);
             // the streams current position
             TimeSpan t = TimeSpan.FromSeconds(Bass.BASS_ChannelBytes2Seconds(Stream, pos));
-            int DigitalLines = (int)t.TotalSeconds;
-            return DigitalLines;
+            return (int)t.TotalSeconds;
         }
 
         /// <summary>
@@ -278,7 +277,7 @@ namespace WindowsFormsApplication1.cs
         public static Bitmap DrawSpectrogram(string fileName, int height, int stepsPerSecond)
         {
             // инициализируем библиотеку BASS на устройстве по умолчанию
-            Bass.BASS_Init(-1, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
+            Bass.BASS_Init(-1, HZ, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
             // Создаем поток используя метод BASS_StreamCreateFile, загружающий файл с жесткого диска
             int bassStream = Bass.BASS_StreamCreateFile(fileName, 0, 0, BASSFlag.BASS_DEFAULT);
             // Получаем продолжительность потока (в байтах) при помощи метода BASS_ChannelGetLength 
